@@ -1,0 +1,63 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class GravityJumpPlayer2 : MonoBehaviour
+{
+    public GravityJumpPlayer2()
+    {
+    }
+
+    /// <summary>
+    /// Sets the shared static gravity1 to 150, or to 30000 while airborne with the button held
+    /// (Normal) or released (Atomic). The trail emits only in that case.
+    /// </summary>
+    public virtual void FixedUpdate()
+    {
+        var flag = true;
+        // The later 30000 branches require !isGrounded, so this reset always holds on the ground.
+        if (check.isGrounded)
+        {
+            CharacterMotorPlayer2.gravity1 = 150f;
+            effect.emit = false;
+        }
+
+        if (PlayerPrefs.GetString("Controls") == "Normal")
+        {
+            if (!NewCon.action)
+            {
+                CharacterMotorPlayer2.gravity1 = 150f;
+                effect.emit = false;
+            }
+
+            if ((NewCon.action == flag) && (!check.isGrounded))
+            {
+                CharacterMotorPlayer2.gravity1 = 30000f;
+                effect.emit = true;
+            }
+        }
+
+        if (PlayerPrefs.GetString("Controls") == "Atomic")
+        {
+            if (NewCon.action == flag)
+            {
+                CharacterMotorPlayer2.gravity1 = 150f;
+                effect.emit = false;
+            }
+
+            if ((!NewCon.action) && !check.isGrounded)
+            {
+                CharacterMotorPlayer2.gravity1 = 30000f;
+                effect.emit = true;
+            }
+        }
+    }
+
+    public new void Main()
+    {
+    }
+
+    public ParticleEmitter effect;
+    public CharacterController check;
+    public NewConPlayer2 NewCon;
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Menu  : MonoBehaviour
+{
+    public virtual void Update ()
+    {
+    }
+}

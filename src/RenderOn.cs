@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[System.Serializable]
+public class RenderOn  : MonoBehaviour
+{
+    public virtual void Start ()
+    {
+        transform.renderer.enabled = true;
+    }
+}

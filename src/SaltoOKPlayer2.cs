@@ -1,0 +1,31 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class SaltoOKPlayer2 : MonoBehaviour
+{
+    public SaltoOKPlayer2()
+    {
+    }
+
+    /// <summary>
+    /// The jump sound fires on the release frame in Normal and on the press frame in Atomic, and
+    /// only while grounded.
+    /// </summary>
+    public virtual void LateUpdate()
+    {
+        var flag = true;
+        if ((PlayerPrefs.GetString("Controls") == "Normal") && (NewCon.actionup == flag) && player1.isGrounded)
+            saltoAudio.Play();
+        if ((PlayerPrefs.GetString("Controls") == "Atomic") && (NewCon.actiondown == flag) && player1.isGrounded)
+            saltoAudio.Play();
+    }
+
+    public new void Main()
+    {
+    }
+
+    public CharacterController player1;
+    public AudioSource saltoAudio;
+    public NewConPlayer2 NewCon;
+}

@@ -1,0 +1,43 @@
+using UnityEngine;
+
+[System.Serializable]
+public class SelectColor  : MonoBehaviour
+{
+    public new Color selected;
+    public new Color unselected;
+    new public bool select;
+    public int thisSelection;
+
+    public SelectColor ()
+    {
+        thisSelection = 1;
+    }
+
+    public virtual void Update ()
+    {
+        bool selectTemp = true;
+
+        if (Input.GetButton("Action"))
+        {
+            if (thisSelection == PlayMenu.CurrentSelection)
+            {
+                select = true;
+            }
+
+            if (thisSelection != PlayMenu.CurrentSelection)
+            {
+                select = false;
+            }
+
+            if (select == false)
+            {
+                renderer.material.color = unselected;
+            }
+
+            if (select == selectTemp)
+            {
+                renderer.material.color = selected;
+            }
+        }
+    }
+}

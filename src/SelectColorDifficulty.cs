@@ -1,0 +1,43 @@
+using UnityEngine;
+
+[System.Serializable]
+public class SelectColorDifficulty  : MonoBehaviour
+{
+    new public Color selected;
+    new public Color unselected;
+    new public bool select;
+    public int thisSelection;
+
+    public SelectColorDifficulty ()
+    {
+        thisSelection = 1;
+    }
+
+    public virtual void Update ()
+    {
+        bool selectTemp = true;
+
+        if (Input.GetButton("Action"))
+        {
+            if (thisSelection == DifficultyMenu.CurrentSelection)
+            {
+                select = true;
+            }
+
+            if (thisSelection != DifficultyMenu.CurrentSelection)
+            {
+                select = false;
+            }
+
+            if (select == false)
+            {
+                renderer.material.color = unselected;
+            }
+
+            if (select == selectTemp)
+            {
+                renderer.material.color = selected;
+            }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public class SelectedLevel  : MonoBehaviour
+{
+    public static int Level;
+}

@@ -1,0 +1,98 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class SonicBoomPlayer2 : MonoBehaviour
+{
+    public SonicBoomPlayer2()
+    {
+        boomSpeed = 600;
+        blur = 0.12f;
+        soglia = 0.1f;
+        noGlow = true;
+        nomecamera = "CAMERACOLORI";
+    }
+
+    static SonicBoomPlayer2()
+    {
+        speed1 = 0;
+    }
+
+    public virtual void Start()
+    {
+        speed1 = boomSpeed;
+        gold = 0;
+        // If no active object is named nomecamera, Find returns null and this line throws.
+        glow = (GlowEffect) GameObject.Find(nomecamera).GetComponent(typeof(GlowEffect));
+    }
+
+    public virtual void Update()
+    {
+        var flag = true;
+        // The boom plays once when speed passes boomSpeed - 5, which is 595 with the default. It
+        // rearms only after speed drops back below that value.
+        if ((((player1.velocity.z > (boomSpeed - 5f)) && (!boomPlayed))))
+        {
+            boomSound.Play();
+            boomPlayed = true;
+        }
+
+        if (((player1.velocity.z < (boomSpeed - 5f)) && (boomPlayed == flag))) boomPlayed = false;
+        if (((player1.velocity.z > boomSpeed)))
+        {
+            vento.volume = 0f;
+            if (noGlow == flag)
+            {
+                glow.glowTint.r = 1f;
+                glow.glowTint.g = 0.7f;
+                glow.glowTint.b = 0f;
+                noGlow = false;
+            }
+
+            // Blur eases halfway toward blur each frame until it passes soglia. It then decays
+            // toward 0 while speed stays above boomSpeed.
+            if (!blurring) Cannon.effect = Mathf.Lerp(Cannon.effect, blur, 0.5f);
+            if ((((Cannon.effect > soglia))))
+                blurring = true;
+            if (blurring == flag) Cannon.effect = Mathf.Lerp(Cannon.effect, 0f, 0.1f);
+        }
+        else
+        {
+            if (!noGlow)
+            {
+                glow.glowTint = Color.black;
+                noGlow = true;
+            }
+
+            if ((!(Cannon.effect <= soglia))) Cannon.effect = Mathf.Lerp(Cannon.effect, 0f, 0.1f);
+            blurring = false;
+            vento.volume = 0.5813954f;
+        }
+    }
+
+    public virtual void FixedUpdate()
+    {
+        // gold counts fixed steps spent above boomSpeed, so it scales with the fixed timestep
+        // rather than with frames.
+        if ((player1.velocity.z > boomSpeed)) gold += 1;
+    }
+
+    public new void Main()
+    {
+    }
+
+    public CharacterController player1;
+    public int boomSpeed;
+    public float blur;
+    public float soglia;
+    bool blurring;
+    bool boomPlayed;
+    public bool noGlow;
+    public int gold;
+    public AudioSource boomSound;
+    public AudioReverbFilter reverb1;
+    public AudioSource vento;
+    public GlowEffect glow;
+    public string nomecamera;
+    public static int speed1;
+}
