@@ -9,9 +9,10 @@ public class Controls : MonoBehaviour
 
     public virtual void Awake()
     {
-        // Copies the inspector value into a static so other scripts can read it without a
-        // reference.
+        // Copies the inspector value into a static, and into PlayerPrefs "Controls", which every
+        // control script reads.
         NormalAtomic= Normal;
+        PlayerPrefs.SetString("Controls", Normal ? "Normal" : "Atomic");
          // Keeps this object alive across level loads so the setting persists.
          UnityEngine.Object.DontDestroyOnLoad(this.transform.gameObject);
     }

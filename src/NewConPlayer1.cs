@@ -16,11 +16,11 @@ public class NewConPlayer1 : MonoBehaviour
         if ((!Input.GetButton("Restart")) && !Input.GetButton("Pause") && !Input.GetButton("Exit") &&
             (!Input.GetButton("Mute")))
         {
-            if (Input.GetButtonDown("Player1"))
+            if (Input.GetButtonDown(button))
                 actiondown = true;
             else
                 actiondown = false;
-            if (Input.GetButton("Player1"))
+            if (Input.GetButton(button))
             {
                 action = true;
                 checkdown = true;
@@ -50,4 +50,5 @@ public class NewConPlayer1 : MonoBehaviour
     public bool action;
     public bool checkdown;
     public bool menu;
+    public string button = "Player1";
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 [System.Serializable]
-public class bj : MonoBehaviour 
+public class Cannon : MonoBehaviour 
 {
 	public float lunghezza=0.5f;
 	private GameObject player1;

@@ -1,0 +1,1 @@
+public enum player1movementtransferOnJump { PermaTransfer }

@@ -1,0 +1,1 @@
+public enum player2movementtransferOnJump { PermaTransfer }
