@@ -22,11 +22,13 @@ static class Game
         Engine.Start(Engine.SceneIndex(scene));
     }
 
+    /// <summary>Holds the button for the time given, then runs the frame that sees it released.</summary>
     public static void Hold(string button, float seconds)
     {
         Input.SetButton(button, true);
         Engine.Run(seconds);
         Input.SetButton(button, false);
+        Engine.Step();
     }
 
     public static void Click(float x, float y)

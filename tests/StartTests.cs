@@ -18,6 +18,8 @@ public class StartTests
         string id = Game.Server.Users.Single(u => u["name"] == "ada")["id"];
         Assert.Equal(id, login_script.user_id_volatile.ToString());
         Assert.True(Game.Printed("scene 1 \"LIVELLO 1\" loaded"));
+        Assert.Equal("Normal", PlayerPrefs.GetString("Controls"));
+        Assert.Equal("Lento", PlayerPrefs.GetString("Difficulty"));
         Assert.True(Valori.distanza > 320 && NewScore.bonusPoints > 7 && Valori.punteggio == Valori.distanza + 10 * NewScore.bonusPoints);
         int points = LoadAndScore_mysql.punteggio;
         Assert.True(Game.Printed("button \"" + points + " pts\""));
