@@ -5,7 +5,7 @@ using UnityEngine;
 
 public static class Scenes
 {
-    public const int Menu = 9, Loading = 10, Race = 11, Server = 12;
+    public const int Menu = 9;
 
     public static void Register()
     {
@@ -13,9 +13,9 @@ public static class Scenes
         Engine.AddScene(1, "LIVELLO 1", () => Level(1, 150, 300));
         Engine.AddScene(2, "LIVELLO 2", () => Level(2, 200, 450));
         Engine.AddScene(Menu, "MENU NEW", MenuNew);
-        Engine.AddScene(Loading, "LOADING", () => Obj("Caricamento").AddComponent<global::Loading>());
-        Engine.AddScene(Race, "GARA", TwoPlayers);
-        Engine.AddScene(Server, "SERVER", ServerTools);
+        Engine.AddScene(10, "LOADING", () => Obj("Caricamento").AddComponent<Loading>());
+        Engine.AddScene(11, "GARA", TwoPlayers);
+        Engine.AddScene(12, "SERVER", ServerTools);
     }
 
     static void Intro()

@@ -157,12 +157,15 @@ namespace UnityEngine
         }
 
         static string lastPrinted;
+        static int lastPrintedFrame;
 
-        /// <summary>Prints a line of the screen, with the game's time; a line the same as the one before is collapsed into it.</summary>
+        /// <summary>Prints a line of the screen, with the game's time; a line printed again frame after frame is printed once.</summary>
         public static void Print(string line)
         {
-            if (line == lastPrinted) return;
+            bool again = line == lastPrinted && frame - lastPrintedFrame <= 1;
             lastPrinted = line;
+            lastPrintedFrame = frame;
+            if (again) return;
             line = string.Format("[{0,7:0.00}] {1}", Time.time, line);
             Lines.Add(line);
             Console.WriteLine(line);

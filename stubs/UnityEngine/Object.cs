@@ -3,7 +3,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -118,8 +117,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(string methodName)
         {
-            MethodInfo method = Engine.Message(GetType(), methodName);
-            return StartCoroutine((IEnumerator)method.Invoke(this, method.GetParameters().Length == 0 ? null : new object[] { null }));
+            return StartCoroutine((IEnumerator)Engine.Message(GetType(), methodName).Invoke(this, null));
         }
 
         // Nothing here schedules a call by Invoke, so no call is ever pending.
