@@ -52,7 +52,7 @@ public static class Scenes
         }
     }
 
-    /// <summary>A single-player level: a Death bar to jump at deathZ, the finish at finishZ, the ground ending 20 m past it.</summary>
+    /// <summary>A single-player level: a Death bar to jump at deathZ, a Cannon halfway to the finish at finishZ, the ground ending 20 m past it.</summary>
     static void Level(int number, float deathZ, float finishZ)
     {
         GameObject colori = Obj("CAMERACOLORI");
@@ -85,10 +85,10 @@ public static class Scenes
         Solid(finish, new Vector3(40, 10, 1), true);
         FadeAndLoad fade = finish.AddComponent<FadeAndLoad>();
         Solid(Obj("Morte", 0, 1, deathZ), new Vector3(40, 2, 1), true).gameObject.AddComponent<Death>();
-        GameObject cannon = Obj("Cannone", 30, 1, 50);
-        Solid(cannon, new Vector3(2, 2, 2), true);
+        GameObject cannon = Obj("Cannone", 0, 1, (deathZ + finishZ) / 2);
+        Solid(cannon, new Vector3(40, 2, 1), true);
         cannon.AddComponent<AudioSource>();
-        cannon.AddComponent<Cannon>();
+        Add<Cannon>(cannon, c => c.potenza = 2);
         for (int z = 20; z < finishZ; z += 20)
         {
             GameObject dot = Obj("Puntino", 0, 1, z);

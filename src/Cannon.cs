@@ -17,6 +17,8 @@ public class Cannon : MonoBehaviour
 	
 	
 	void  Start (){
+		// A level loaded again while a shot was under way starts with no shot.
+		inacannon=false;
 	}
 	
 	void  OnTriggerEnter ( Collider other  ){

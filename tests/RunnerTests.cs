@@ -55,6 +55,19 @@ public class RunnerTests
     }
 
     [Fact]
+    public void TheCannonShootsTheRunnerOnAndALevelLoadedAgainStartsWithoutAShot()
+    {
+        CharacterController runner = Level("Normal");
+        runner.transform.position = new Vector3(0, 1, 224);
+        Engine.Run(0.3f);
+        Assert.True(Cannon.inacannon && runner.transform.position.z > 250);
+        Assert.True(Game.Printed("sound: Cannone"));
+        Level("Normal");
+        Engine.Run(0.02f);
+        Assert.False(Cannon.inacannon);
+    }
+
+    [Fact]
     public void EachRacerAnswersItsOwnButtonAndDivesWhenItIsHeldInTheAir()
     {
         Game.Start("GARA");
