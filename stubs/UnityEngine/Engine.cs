@@ -120,20 +120,15 @@ namespace UnityEngine
             foreach (MonoBehaviour b in Live()) if (b.started && b.enabled && !b.destroyed) Send(b, message);
         }
 
-        internal static object Send(Component target, string message, params object[] args)
+        /// <summary>Calls the script's method of that name, with the arguments where it takes them; an exception is printed, as the engine logs it.</summary>
+        internal static void Send(Component target, string message, params object[] args)
         {
             MethodInfo method = Message(target.GetType(), message);
-            if (method == null) return null;
-            try
-            {
-                object result = method.Invoke(target, method.GetParameters().Length == 0 ? null : args);
-                if (result is IEnumerator) StartCoroutine((MonoBehaviour)target, (IEnumerator)result);
-                return result;
-            }
+            if (method == null) return;
+            try { method.Invoke(target, method.GetParameters().Length == 0 ? null : args); }
             catch (TargetInvocationException e)
             {
                 Print(e.InnerException.GetType().Name + ": " + e.InnerException.Message + " (" + target.GetType().Name + "." + message + ")");
-                return null;
             }
         }
 

@@ -30,14 +30,13 @@ namespace UnityEngine
         public float height = 2, radius = 0.5f;
         public bool isGrounded;
         public Vector3 velocity;
-        public CollisionFlags collisionFlags;
         readonly HashSet<BoxCollider> inside = new HashSet<BoxCollider>();
 
         public CollisionFlags Move(Vector3 motion)
         {
             Vector3 start = transform.position, end = start + motion, half = new Vector3(radius, height / 2, radius);
             BoxCollider[] boxes = Engine.objects.Where(o => !o.destroyed).SelectMany(o => o.components).OfType<BoxCollider>().ToArray();
-            collisionFlags = CollisionFlags.None;
+            CollisionFlags collisionFlags = CollisionFlags.None;
             foreach (BoxCollider box in boxes)
             {
                 Vector3 min = box.min, max = box.max;
