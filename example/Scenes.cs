@@ -11,7 +11,7 @@ public static class Scenes
     {
         Engine.AddScene(0, "INTRO", Intro);
         Engine.AddScene(1, "LIVELLO 1", () => Level(1, 150, 300));
-        Engine.AddScene(2, "LIVELLO 2", () => Level(2, 200, 450));
+        Engine.AddScene(2, "LIVELLO 2", () => Level(2, 200, 20000));
         Engine.AddScene(Menu, "MENU NEW", MenuNew);
         Engine.AddScene(10, "LOADING", () => Obj("Caricamento").AddComponent<Loading>());
         Engine.AddScene(11, "GARA", TwoPlayers);
