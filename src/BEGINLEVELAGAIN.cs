@@ -10,8 +10,8 @@ public class BEGINLEVELAGAIN : UnityEngine.MonoBehaviour
 	public UnityEngine.TrailRenderer t2;
 
 	public void Update() {
-		// Setting the trail time to 0 before the move and back to 20 after keeps the jump to the
-		// start from leaving a trail across the track.
+		// Setting the trail time to 0 before the move, and back to 20 in the next frame once the trail
+		// has been drawn empty, keeps the jump to the start from leaving a trail across the track.
 		if (p1.position.z > finale)
 		{
 			t1.time = 0;
@@ -20,9 +20,8 @@ public class BEGINLEVELAGAIN : UnityEngine.MonoBehaviour
 			UnityEngine.Vector3 position1 = p1.position;
 			position1.z = startZ1;
 			p1.position = position1;
-
-			t1.time = 20;
 		}
+		else if (t1.time == 0) t1.time = 20;
 
 		if (p2.position.z > finale)
 		{
@@ -32,9 +31,8 @@ public class BEGINLEVELAGAIN : UnityEngine.MonoBehaviour
 			UnityEngine.Vector3 position2 = p2.position;
 			position2.z = startZ2;
 			p2.position = position2;
-
-			t2.time = 20;
 		}
+		else if (t2.time == 0) t2.time = 20;
 	}
 
 }

@@ -22,6 +22,7 @@ public class Cannon : MonoBehaviour
 	}
 	
 	void  OnTriggerEnter ( Collider other  ){
+		if (other.gameObject.GetComponent(typeof(CharacterController)) == null) return;
 		controller1 = other.gameObject.GetComponent(typeof(CharacterController)) as CharacterController;
 		StartCoroutine (	scatto()	);
 	}

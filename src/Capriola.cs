@@ -28,7 +28,7 @@ public class Capriola : MonoBehaviour
 			}
 			if (!animation.isPlaying)
 			{
-				transform.rotation = new Quaternion (0,0,0,0);
+				transform.rotation = Quaternion.identity;
 				int in1 = 0;
 				Vector3 temp = transform.position; 
 				temp.x = in1; transform.position = temp;
@@ -40,7 +40,7 @@ public class Capriola : MonoBehaviour
 			
 			involo=true;
 			
-			transform.rotation = new Quaternion (0,0,0,0);
+			transform.rotation = Quaternion.identity;
 			int i = 0;
 			Vector3 r = transform.position; 
 			r.x = i; transform.position = r;

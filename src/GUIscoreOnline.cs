@@ -70,6 +70,7 @@ public class GUIscoreOnline  : MonoBehaviour
             {
                 page = 0;
                 results = "loading scores...";
+                yield return new WaitForSeconds(5);
                 Re_Get_Leaderboard();
             }
 

@@ -49,13 +49,13 @@ public class HSController  : MonoBehaviour
 
     public virtual void OnGUI ()
     {
-        fakeuser = System.Convert.ToInt32(GUI.TextField(new Rect(10,50,200,20),fakeuser.ToString(),25));
+        int.TryParse(GUI.TextField(new Rect(10,50,200,20),fakeuser.ToString(),25), out fakeuser);
 
         addScoreUrl = GUI.TextField(new Rect(10,10,500,20),addScoreUrl,256);
         highscoreUrl = GUI.TextField(new Rect(10,30,500,20),highscoreUrl,256);
 
-        fakescore = System.Convert.ToInt32(GUI.TextField(new Rect(10,70,200,20),fakescore.ToString(),25));
-        fakedifficulty = System.Convert.ToInt32(GUI.TextField(new Rect(10,90,200,20),fakedifficulty.ToString(),25));
+        int.TryParse(GUI.TextField(new Rect(10,70,200,20),fakescore.ToString(),25), out fakescore);
+        int.TryParse(GUI.TextField(new Rect(10,90,200,20),fakedifficulty.ToString(),25), out fakedifficulty);
         GUI.Label(new Rect(500,10,1500,20),fakeurl);
 
         if (GUI.Button(new Rect(10,130,100,30),"SEND SCORE"))

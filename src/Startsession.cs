@@ -72,7 +72,8 @@ public class Startsession : MonoBehaviour
 			{
 				Startsession.current_sessionid = 0;
 				
-				//And try again until we are successful.
+				//And try again, a second later, until we are successful.
+				yield return new WaitForSeconds(1);
 				getSessionID_Retry(user_id,session_start_local);
 				
 			}
@@ -172,7 +173,7 @@ public class Startsession : MonoBehaviour
 								54,
 								10,
 								20,
-								DateTime.Now.ToString("yyyy/MM/dd hh:mm:ss")		
+								DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")		
 							   ));
 	}	
 	

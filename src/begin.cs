@@ -59,8 +59,10 @@ public class Begin  : MonoBehaviour
     public virtual IEnumerator login ()
     {
         string hash = Md5.Md5Sum(PlayerPrefs.GetString("name") + PlayerPrefs.GetString("password") + secretKey);
-        string my_url = PlayerPrefs.GetString("GlobalUrl") + loginIdUrl + "name=" + WWW.EscapeURL(PlayerPrefs.GetString("name")) + "&password=" + WWW.EscapeURL(PlayerPrefs.GetString("password")) + "&email=" + WWW.EscapeURL(PlayerPrefs.GetString("email")) + "&hash=" + hash; // This creates our URL for getting the user ID from the database
-        WWW hs_get  = new WWW(my_url); // This gets the playerId from the server
+        string my_url = PlayerPrefs.GetString("GlobalUrl") + loginIdUrl + "name=" + WWW.EscapeURL(PlayerPrefs.GetString("name")) + "&email=" + WWW.EscapeURL(PlayerPrefs.GetString("email")) + "&hash=" + hash; // This creates our URL for getting the user ID from the database
+        WWWForm form = new WWWForm(); // The password goes in the request's body, out of the URL
+        form.AddField("password", PlayerPrefs.GetString("password"));
+        WWW hs_get  = new WWW(my_url, form); // This gets the playerId from the server
         yield return hs_get;
         if (!string.IsNullOrEmpty(hs_get.error))
         {

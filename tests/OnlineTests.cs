@@ -17,6 +17,7 @@ public class OnlineTests
         Engine.Run(0.1f);
         int id = int.Parse(Game.Server.Users.Single(u => u["name"] == "bea")["id"]);
         Assert.Equal(id, login_script.user_id_volatile);
+        Assert.DoesNotContain(Game.Server.Log, l => l.Contains("password"));
 
         Game.Start("INTRO");
         PlayerPrefs.SetString("name", "bea");
@@ -62,17 +63,39 @@ public class OnlineTests
         Assert.Equal("1\n2\n", board.results_pos);
         Assert.Equal("player 8\nplayer 7\n", board.results_name);
         Assert.Equal("70\n50\n", board.results_score);
+
+        // An empty leaderboard is asked for again every five seconds.
+        Tools();
+        Game.Find("Classifica").GetComponent<GUIscoreOnline>().level = level.L8Livello7;
+        int asked = Game.Server.Log.Count(l => l.Contains("get_sumero.php"));
+        Engine.Run(4.9f);
+        Assert.Equal(asked + 1, Game.Server.Log.Count(l => l.Contains("get_sumero.php")));
+        Engine.Run(0.2f);
+        Assert.Equal(asked + 2, Game.Server.Log.Count(l => l.Contains("get_sumero.php")));
     }
 
     [Fact]
     public void StartsessionOpensASessionLearnsItsIdAndClosesItWithTheResults()
     {
         Tools();
-        Engine.Run(0.2f);
+        Engine.Run(1.2f); // time for one more ask, a second later, if the id was asked before the session was stored
         Assert.NotEqual(0, Startsession.current_sessionid);
         var session = Game.Server.Sessions.Single(s => s["id"] == Startsession.current_sessionid.ToString());
         Assert.Equal("1", session["user_id"]);
-        Game.Click(15, 75);
+        // The end time is on the 24-hour clock: here the local time is set to the afternoon.
+        int offset = (15 - DateTime.UtcNow.Hour + 33) % 24 - 9;
+        Environment.SetEnvironmentVariable("TZ", "Etc/GMT" + (offset > 0 ? "-" : "+") + Math.Abs(offset));
+        TimeZoneInfo.ClearCachedData();
+        try
+        {
+            Game.Click(15, 75);
+            Assert.Equal(DateTime.Now.ToString("yyyy/MM/dd HH"), session["session_end_local"].Substring(0, 13));
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("TZ", null);
+            TimeZoneInfo.ClearCachedData();
+        }
         Assert.Equal("98", session["score"]);
     }
 
@@ -113,5 +136,21 @@ public class OnlineTests
         finally { Game.Server.Keys["addscore.php"] = "YOUR_SCORE_SECRET_KEY"; }
         Assert.True(Game.Printed("There was an error posting the high score: 403"));
         Assert.Equal(scores, Game.Server.Scores.Count);
+
+        // With no session opened, its id is asked for again once a second.
+        Game.Server.Keys["addsession.php"] = "another key";
+        Startsession.current_userid = 77;
+        try
+        {
+            Tools();
+            int asked = Game.Server.Log.Count(l => l.Contains("get_session_id.php"));
+            Engine.Run(1.5f);
+            Assert.Equal(asked + 2, Game.Server.Log.Count(l => l.Contains("get_session_id.php")));
+        }
+        finally
+        {
+            Game.Server.Keys["addsession.php"] = "SECRET_KEY_PLACEHOLDER";
+            Startsession.current_userid = 1;
+        }
     }
 }

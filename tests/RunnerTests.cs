@@ -24,6 +24,7 @@ public class RunnerTests
         Engine.Run(1);
         Assert.True(runner.isGrounded);
         Assert.True(Game.Printed("Modello plays capriola") && Game.Printed("sound: Atterraggio"));
+        Assert.Equal(Quaternion.identity, Game.Find("Modello").transform.rotation);
     }
 
     [Fact]
@@ -94,5 +95,14 @@ public class RunnerTests
         Assert.Equal(10, CharacterMotorPlayer1.acceleration1);
         Engine.Run(1);
         Assert.True(two.transform.position.z > 5);
+
+        // Past the finish a racer goes back to the start, with its trail drawn empty in that frame.
+        TrailRenderer trail = one.GetComponent<TrailRenderer>();
+        one.transform.position = new Vector3(-2, 1, 1001);
+        Engine.Step();
+        Assert.True(one.transform.position.z < 5);
+        Assert.Equal(0, trail.time);
+        Engine.Step();
+        Assert.Equal(20, trail.time);
     }
 }

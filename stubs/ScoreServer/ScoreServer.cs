@@ -26,6 +26,7 @@ public sealed class ScoreServer
     public readonly List<Dictionary<string, string>> Sessions = new List<Dictionary<string, string>>();
     public readonly List<Dictionary<string, string>> Scores = new List<Dictionary<string, string>>();
     public readonly List<string> Statuses = new List<string>();
+    public readonly List<string> Log = new List<string>();   // each request's address, as a server's access log keeps it
     readonly TcpListener listener;
 
     public ScoreServer(int port)
@@ -75,7 +76,11 @@ public sealed class ScoreServer
             foreach (var field in Fields(new string(body))) fields[field.Key] = field.Value;
             int status = 200;
             string answer;
-            lock (this) answer = Answer(url.AbsolutePath, fields, ref status);
+            lock (this)
+            {
+                Log.Add(url.PathAndQuery);
+                answer = Answer(url.AbsolutePath, fields, ref status);
+            }
             byte[] content = Encoding.UTF8.GetBytes(answer);
             byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 " + status + (status == 200 ? " OK" : " Refused") + "\r\nContent-Type: text/plain\r\nContent-Length: " + content.Length + "\r\nConnection: close\r\n\r\n");
             stream.Write(head, 0, head.Length);
