@@ -5,14 +5,14 @@ using System.Collections;
 public class DifficultyMenu  : MonoBehaviour
 {
     public Transform nero;
-    new public float position1  = 10.0f;
-    new public float position2  = -10f;
-    new public float position3  = -10f;
-    new public int durata  = 1;
+    public float position1  = 10.0f;
+    public float position2  = -10f;
+    public float position3  = -10f;
+    public int durata  = 1;
     private float newposition  = 10.0f;
     public int thismenu  = 5;
     public static int CurrentSelection;
-    new public bool switchingnow;
+    public bool switchingnow;
 
     public virtual void Start ()
     {

@@ -69,13 +69,13 @@ public class FPSInputControllerOneButtonPlayer1 : MonoBehaviour
         motor.inputJump = Salto;
     }
 
-    public new void Main()
+    public void Main()
     {
     }
 
     CharacterMotorPlayer1 motor;
     int Freno;
-    public new static bool Salto;
+    public static bool Salto;
     public NewConPlayer1 NewCon;
     public bool player1;
 }

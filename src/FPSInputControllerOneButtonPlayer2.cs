@@ -69,13 +69,13 @@ public class FPSInputControllerOneButtonPlayer2 : MonoBehaviour
         motor.inputJump = Salto;
     }
 
-    public new void Main()
+    public void Main()
     {
     }
 
     CharacterMotorPlayer2 motor;
     int Freno;
-    public new static bool Salto;
+    public static bool Salto;
     public NewConPlayer2 NewCon;
     public bool player1;
 }

@@ -8,18 +8,18 @@ public class GUIscoreOnline  : MonoBehaviour
     private string loginIdUrl  = "get_sumero.php?";
     public GUISkin mySkin;
     public GUIscript GUIscript;
-    new public string timename  = string.Empty;
+    public string timename  = string.Empty;
     public timewindow timewindow;
-    new public string difficultyname  = string.Empty;
+    public string difficultyname  = string.Empty;
     public difficulty difficulty;
-    new public string levelname  = string.Empty;
+    public string levelname  = string.Empty;
     public level level;
     public find_me find_me;
     public string results  = "loading scores...";
-    new public string results_pos  = string.Empty;
-    new public string results_name  = string.Empty;
-    new public string results_score  = string.Empty;
-    new public int page;
+    public string results_pos  = string.Empty;
+    public string results_name  = string.Empty;
+    public string results_score  = string.Empty;
+    public int page;
 
     public virtual void Start ()
     {

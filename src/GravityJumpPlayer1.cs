@@ -53,7 +53,7 @@ public class GravityJumpPlayer1 : MonoBehaviour
         }
     }
 
-    public new void Main()
+    public void Main()
     {
     }
 

@@ -8,9 +8,9 @@ public class HSController  : MonoBehaviour
     public string addScoreUrl  = "http://www.scores-server.example/addscore.php?"; // be sure to add a ? to your url
 
     public string highscoreUrl  = "http://www.scores-server.example/display.php";
-    new public int fakeuser  = 1;
-    new public int fakescore  = 1000;
-    new public int fakedifficulty  = 1;
+    public int fakeuser  = 1;
+    public int fakescore  = 1000;
+    public int fakedifficulty  = 1;
     public string fakeurl  = "dsfsdf";
 
     public virtual void Start ()

@@ -41,7 +41,7 @@ public class NewConPlayer1 : MonoBehaviour
         }
     }
 
-    public new void Main()
+    public void Main()
     {
     }
 

@@ -41,7 +41,7 @@ public class NewConPlayer2 : MonoBehaviour
         }
     }
 
-    public new void Main()
+    public void Main()
     {
     }
 

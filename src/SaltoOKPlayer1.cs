@@ -21,7 +21,7 @@ public class SaltoOKPlayer1 : MonoBehaviour
             saltoAudio.Play();
     }
 
-    public new void Main()
+    public void Main()
     {
     }
 

@@ -21,7 +21,7 @@ public class SaltoOKPlayer2 : MonoBehaviour
             saltoAudio.Play();
     }
 
-    public new void Main()
+    public void Main()
     {
     }
 

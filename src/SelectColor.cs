@@ -3,9 +3,9 @@ using UnityEngine;
 [System.Serializable]
 public class SelectColor  : MonoBehaviour
 {
-    public new Color selected;
-    public new Color unselected;
-    new public bool select;
+    public Color selected;
+    public Color unselected;
+    public bool select;
     public int thisSelection;
 
     public SelectColor ()

@@ -3,9 +3,9 @@ using UnityEngine;
 [System.Serializable]
 public class SelectColorDifficulty  : MonoBehaviour
 {
-    new public Color selected;
-    new public Color unselected;
-    new public bool select;
+    public Color selected;
+    public Color unselected;
+    public bool select;
     public int thisSelection;
 
     public SelectColorDifficulty ()

@@ -85,7 +85,7 @@ public class SonicBoomPlayer1 : MonoBehaviour
             gold += 1;
     }
 
-    public new void Main()
+    public void Main()
     {
     }
 

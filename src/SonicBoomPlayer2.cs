@@ -77,7 +77,7 @@ public class SonicBoomPlayer2 : MonoBehaviour
         if ((player1.velocity.z > boomSpeed)) gold += 1;
     }
 
-    public new void Main()
+    public void Main()
     {
     }
 

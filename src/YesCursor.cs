@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class YesCursor  : MonoBehaviour
 {
-    public new Texture2D cursorImage;
+    public Texture2D cursorImage;
 
     public virtual void Start ()
     {

@@ -4,9 +4,9 @@ using System.Collections;
 [System.Serializable]
 public class Begin  : MonoBehaviour
 {
-    new public Texture intro;
-    new public GUISkin mySkin;
-    new public int logintrials  = 0;
+    public Texture intro;
+    public GUISkin mySkin;
+    public int logintrials  = 0;
     private string secretKey  = "YOUR_LOGIN_SECRET_KEY"; // Edit this value and make sure it's the same as the one stored on the server
     private string loginIdUrl  = "login.php?";
     private string GlobalUrl  = "http://www.scores-server.example/";
