@@ -16,9 +16,8 @@ public class BEGINLEVELAGAIN : UnityEngine.MonoBehaviour
 		{
 			t1.time = 0;
 
-			int startZ1 = 0;
 			UnityEngine.Vector3 position1 = p1.position;
-			position1.z = startZ1;
+			position1.z = 0;
 			p1.position = position1;
 		}
 		else if (t1.time == 0) t1.time = 20;
@@ -27,9 +26,8 @@ public class BEGINLEVELAGAIN : UnityEngine.MonoBehaviour
 		{
 			t2.time = 0;
 
-			int startZ2 = 0;
 			UnityEngine.Vector3 position2 = p2.position;
-			position2.z = startZ2;
+			position2.z = 0;
 			p2.position = position2;
 		}
 		else if (t2.time == 0) t2.time = 20;

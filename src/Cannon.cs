@@ -32,10 +32,9 @@ public class Cannon : MonoBehaviour
 	
 	void FixedUpdate ()
 	{
-		bool g = true;
 		transform.rotation.ToAngleAxis( out angle, out axis );
 		
-		if ( cannon == g)
+		if (cannon)
 		{
 			controller1.Move(new Vector3(0,potenza*Mathf.Sin(Mathf.PI * angle / 180),potenza*Mathf.Cos(Mathf.PI * angle / 180)));
 			effect=Mathf.Lerp(effect, blur, timeEffect);

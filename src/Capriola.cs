@@ -15,10 +15,9 @@ public class Capriola : MonoBehaviour
 	void Update()
 	{
 		
-		bool jz = true;
 		if (giocatore.isGrounded)
 		{
-			if(involo == jz)
+			if(involo)
 			{
 				if (!(giocatore.velocity.z<0)) 
 				{	
@@ -29,9 +28,8 @@ public class Capriola : MonoBehaviour
 			if (!animation.isPlaying)
 			{
 				transform.rotation = Quaternion.identity;
-				int in1 = 0;
 				Vector3 temp = transform.position; 
-				temp.x = in1; transform.position = temp;
+				temp.x = 0; transform.position = temp;
 			}
 			involo=false;
 		}
@@ -41,9 +39,8 @@ public class Capriola : MonoBehaviour
 			involo=true;
 			
 			transform.rotation = Quaternion.identity;
-			int i = 0;
 			Vector3 r = transform.position; 
-			r.x = i; transform.position = r;
+			r.x = 0; transform.position = r;
 		}
 		
 	}

@@ -20,15 +20,14 @@ public class ColorScore : MonoBehaviour
 
     public virtual void Update()
     {
-        bool @do = true;
-        if (bonus == @do)
+        if (bonus)
         {
             color();
             coloring = true;
         }
         // Once coloring is set nothing here clears it, so green eases 10% toward Color1 every
         // frame until Start runs again.
-        if (coloring == @do)
+        if (coloring)
             GetComponent<Renderer>().material.color = new Color(GetComponent<Renderer>().material.color.r, Mathf.Lerp(GetComponent<Renderer>().material.color.g, Color1, 0.1f), GetComponent<Renderer>().material.color.b, GetComponent<Renderer>().material.color.a);
     }
 

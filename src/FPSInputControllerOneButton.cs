@@ -21,14 +21,13 @@ public class FPSInputControllerOneButton : MonoBehaviour
 	// Update is called once per frame
 	public virtual void Update()
 	{
-		bool i = true;
 		// Built from last frame's Freno, so input read below takes effect one frame later.
 		Vector3 directionVector = new Vector3(0, 0, Freno);
 		// Normal moves while the button is held; Atomic inverts it and moves while released. Any
 		// other stored value leaves Freno unchanged.
 		if (PlayerPrefs.GetString("Controls") == "Normal")
 		{
-			if (NewCon.action == i)
+			if (NewCon.action)
 				Freno = 1;
 			
 			if (!NewCon.action)
@@ -36,7 +35,7 @@ public class FPSInputControllerOneButton : MonoBehaviour
 		}
 		if (PlayerPrefs.GetString("Controls") == "Atomic")
 		{
-			if (NewCon.action == i)
+			if (NewCon.action)
 				Freno = 0;
 			
 			if (!NewCon.action)
@@ -67,17 +66,17 @@ public class FPSInputControllerOneButton : MonoBehaviour
 		{
 			// Normal jumps from button release to the next press; if both flags are set in one
 			// frame, actiondown wins since it is checked last.
-			if (NewCon.actionup == i)
+			if (NewCon.actionup)
 				Salto = true;
 			
-			if (NewCon.actiondown == i)
+			if (NewCon.actiondown)
 				Salto = false;
 		}
 		
 		if (PlayerPrefs.GetString("Controls") == "Atomic")
 		{
 			// Atomic jumps while the button is held, the same moment forward movement stops.
-			if (NewCon.action == i)
+			if (NewCon.action)
 				Salto = true;
 			
 			if (!NewCon.action)

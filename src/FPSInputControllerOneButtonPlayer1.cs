@@ -23,7 +23,6 @@ public class FPSInputControllerOneButtonPlayer1 : MonoBehaviour
 
     public virtual void Update()
     {
-        var flag = true;
         // The vector is built from last frame's Freno, so a button change reaches the motor one
         // frame later.
         var vector = new Vector3(0f, 0f, Freno);
@@ -31,13 +30,13 @@ public class FPSInputControllerOneButtonPlayer1 : MonoBehaviour
         // Controls value leaves Freno and Salto unchanged.
         if (PlayerPrefs.GetString("Controls") == "Normal")
         {
-            if (NewCon.action == flag) Freno = 1;
+            if (NewCon.action) Freno = 1;
             if (!NewCon.action) Freno = 0;
         }
 
         if (PlayerPrefs.GetString("Controls") == "Atomic")
         {
-            if (NewCon.action == flag) Freno = 0;
+            if (NewCon.action) Freno = 0;
             if (!NewCon.action) Freno = 1;
         }
 
@@ -55,13 +54,13 @@ public class FPSInputControllerOneButtonPlayer1 : MonoBehaviour
         {
             // In Normal, a release sets the jump and the next press clears it, so the jump stays
             // latched between presses.
-            if (NewCon.actionup == flag) Salto = true;
-            if (NewCon.actiondown == flag) Salto = false;
+            if (NewCon.actionup) Salto = true;
+            if (NewCon.actiondown) Salto = false;
         }
 
         if (PlayerPrefs.GetString("Controls") == "Atomic")
         {
-            if (NewCon.action == flag) Salto = true;
+            if (NewCon.action) Salto = true;
             if (!NewCon.action) Salto = false;
         }
 

@@ -38,19 +38,16 @@ public class GUIscoreOnline  : MonoBehaviour
         }
         else
         {
-            string[] values  = new [] {string.Empty};
-            string stringvalues  = hs_get.text;
-            values = stringvalues.Split("\n"[0]);
+            string[] values  = hs_get.text.Split('\n');
             results_pos = string.Empty;
             results_name = string.Empty;
             results_score = string.Empty;
             results = string.Empty;
-            string[] items  = new [] {string.Empty};
             for (int i = page * 10; i < (page + 1) * 10; ++i)
             {
                 if (values.Length > i)
                 {
-                    items = values[i].Split(":"[0]);
+                    string[] items  = values[i].Split(':');
                     if (items.Length == 3)
                     {
                         results_pos = results_pos + (i + 1) + "\n";

@@ -14,7 +14,6 @@ public class GravityJumpPlayer2 : MonoBehaviour
     /// </summary>
     public virtual void FixedUpdate()
     {
-        var flag = true;
         // The later 30000 branches require !isGrounded, so this reset always holds on the ground.
         if (check.isGrounded)
         {
@@ -30,7 +29,7 @@ public class GravityJumpPlayer2 : MonoBehaviour
                 effect.emit = false;
             }
 
-            if ((NewCon.action == flag) && (!check.isGrounded))
+            if (NewCon.action && (!check.isGrounded))
             {
                 CharacterMotorPlayer2.gravity1 = 30000f;
                 effect.emit = true;
@@ -39,7 +38,7 @@ public class GravityJumpPlayer2 : MonoBehaviour
 
         if (PlayerPrefs.GetString("Controls") == "Atomic")
         {
-            if (NewCon.action == flag)
+            if (NewCon.action)
             {
                 CharacterMotorPlayer2.gravity1 = 150f;
                 effect.emit = false;

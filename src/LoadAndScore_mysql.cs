@@ -37,14 +37,13 @@ public class LoadAndScore_mysql : MonoBehaviour
 	public virtual void Update()
 	{
 		// The run ends when Death.dead is true as well as on a fall below altezzamorte.
-		bool deadState = true;
 		// Restart is ignored while paused. Otherwise it reloads LOADING at any time, including
 		// during the score wait.
 		if (Input.GetButton("Restart") && !PauseTime.paused)
 		{
 			Application.LoadLevel("LOADING");
 		}
-		if (giocatore.position.y < (float) altezzamorte || Death.dead == deadState)
+		if (giocatore.position.y < (float) altezzamorte || Death.dead)
 		{
 			// Update keeps starting this coroutine on every frame while the player is below
 			// altezzamorte or dead. Only the first call does any work because of the livellofinito

@@ -10,7 +10,6 @@ public class NewConPlayer2 : MonoBehaviour
 
     public virtual void Update()
     {
-        var flag = true;
         // While Restart, Pause, Exit or Mute is held, no flag is updated, so last frame's values
         // persist.
         if ((!Input.GetButton("Restart")) && !Input.GetButton("Pause") && !Input.GetButton("Exit") &&
@@ -30,7 +29,7 @@ public class NewConPlayer2 : MonoBehaviour
                 action = false;
                 // checkdown records that the button was held, which makes actionup true for
                 // exactly one frame after release.
-                if (checkdown == flag)
+                if (checkdown)
                 {
                     actionup = true;
                     checkdown = false;

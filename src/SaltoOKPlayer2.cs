@@ -14,10 +14,9 @@ public class SaltoOKPlayer2 : MonoBehaviour
     /// </summary>
     public virtual void LateUpdate()
     {
-        var flag = true;
-        if ((PlayerPrefs.GetString("Controls") == "Normal") && (NewCon.actionup == flag) && player1.isGrounded)
+        if ((PlayerPrefs.GetString("Controls") == "Normal") && NewCon.actionup && player1.isGrounded)
             saltoAudio.Play();
-        if ((PlayerPrefs.GetString("Controls") == "Atomic") && (NewCon.actiondown == flag) && player1.isGrounded)
+        if ((PlayerPrefs.GetString("Controls") == "Atomic") && NewCon.actiondown && player1.isGrounded)
             saltoAudio.Play();
     }
 

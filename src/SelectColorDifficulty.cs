@@ -15,7 +15,6 @@ public class SelectColorDifficulty  : MonoBehaviour
 
     public virtual void Update ()
     {
-        bool selectTemp = true;
 
         if (Input.GetButton("Action"))
         {
@@ -34,7 +33,7 @@ public class SelectColorDifficulty  : MonoBehaviour
                 renderer.material.color = unselected;
             }
 
-            if (select == selectTemp)
+            if (select)
             {
                 renderer.material.color = selected;
             }

@@ -28,7 +28,6 @@ public class SonicBoomPlayer1 : MonoBehaviour
 
     public virtual void Update()
     {
-        var flag = true;
         // AudioListener.volume is global, so this applies the saved volume to all sound every
         // frame.
         AudioListener.volume = PlayerPrefs.GetFloat("Volume");
@@ -40,12 +39,12 @@ public class SonicBoomPlayer1 : MonoBehaviour
             boomPlayed = true;
         }
 
-        if (((player1.velocity.z < (boomSpeed - 5f)) && (boomPlayed == flag)))
+        if (((player1.velocity.z < (boomSpeed - 5f)) && boomPlayed))
             boomPlayed = false;
         if (((player1.velocity.z > boomSpeed)))
         {
             vento.volume = 0f;
-            if (((noGlow == flag) && !Cannon.inacannon))
+            if ((noGlow && !Cannon.inacannon))
             {
                 glow.glowTint.r = 1f;
                 glow.glowTint.g = 0.7f;
@@ -59,7 +58,7 @@ public class SonicBoomPlayer1 : MonoBehaviour
                 Cannon.effect = Mathf.Lerp(Cannon.effect, blur, 0.5f);
             if ((((Cannon.effect > soglia) && !Cannon.inacannon)))
                 blurring = true;
-            if (((blurring == flag) && !Cannon.inacannon))
+            if ((blurring && !Cannon.inacannon))
                 Cannon.effect = Mathf.Lerp(Cannon.effect, 0f, 0.1f);
         }
         else

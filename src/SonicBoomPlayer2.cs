@@ -28,7 +28,6 @@ public class SonicBoomPlayer2 : MonoBehaviour
 
     public virtual void Update()
     {
-        var flag = true;
         // The boom plays once when speed passes boomSpeed - 5, which is 595 with the default. It
         // rearms only after speed drops back below that value.
         if ((((player1.velocity.z > (boomSpeed - 5f)) && (!boomPlayed))))
@@ -37,11 +36,11 @@ public class SonicBoomPlayer2 : MonoBehaviour
             boomPlayed = true;
         }
 
-        if (((player1.velocity.z < (boomSpeed - 5f)) && (boomPlayed == flag))) boomPlayed = false;
+        if (((player1.velocity.z < (boomSpeed - 5f)) && boomPlayed)) boomPlayed = false;
         if (((player1.velocity.z > boomSpeed)))
         {
             vento.volume = 0f;
-            if (noGlow == flag)
+            if (noGlow)
             {
                 glow.glowTint.r = 1f;
                 glow.glowTint.g = 0.7f;
@@ -54,7 +53,7 @@ public class SonicBoomPlayer2 : MonoBehaviour
             if (!blurring) Cannon.effect = Mathf.Lerp(Cannon.effect, blur, 0.5f);
             if ((((Cannon.effect > soglia))))
                 blurring = true;
-            if (blurring == flag) Cannon.effect = Mathf.Lerp(Cannon.effect, 0f, 0.1f);
+            if (blurring) Cannon.effect = Mathf.Lerp(Cannon.effect, 0f, 0.1f);
         }
         else
         {

@@ -45,8 +45,7 @@ public class Begin  : MonoBehaviour
 
     public virtual IEnumerator loadiffail ()
     {
-        float wait = 10;
-        yield return new WaitForSeconds(wait);
+        yield return new WaitForSeconds(10);
         Application.LoadLevel("MENU NEW");
     }
 
