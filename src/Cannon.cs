@@ -22,8 +22,8 @@ public class Cannon : MonoBehaviour
 	}
 	
 	void  OnTriggerEnter ( Collider other  ){
-		if (other.gameObject.GetComponent(typeof(CharacterController)) == null) return;
-		controller1 = other.gameObject.GetComponent(typeof(CharacterController)) as CharacterController;
+		if (other.gameObject.GetComponent<CharacterController>() == null) return;
+		controller1 = other.gameObject.GetComponent<CharacterController>();
 		StartCoroutine (	scatto()	);
 	}
 	

@@ -11,7 +11,7 @@ public class Death : MonoBehaviour
     {
         // Find returns null if no object is named CAMERABN, and the trigger below would then
         // throw.
-        camera1 = (GameObject)GameObject.Find("CAMERABN");
+        camera1 = GameObject.Find("CAMERABN");
         dead = false;
     }
 

@@ -13,7 +13,7 @@ public class DestroyNIgu : MonoBehaviour
     public virtual void Awake()
     {
         // Collected once in Awake; objects tagged later are never checked.
-        tagToDestroy = (GameObject[])GameObject.FindGameObjectsWithTag(tag1);
+        tagToDestroy = GameObject.FindGameObjectsWithTag(tag1);
     }
 
 

@@ -15,7 +15,7 @@ public class FPSInputControllerOneButton : MonoBehaviour
 	// Use this for initialization
 	public virtual void Awake()
 	{
-		motor = GetComponent<CharacterMotor>() as CharacterMotor;
+		motor = GetComponent<CharacterMotor>();
 	}
 	
 	// Update is called once per frame

@@ -18,7 +18,7 @@ public class FPSInputControllerOneButtonPlayer1 : MonoBehaviour
 
     public virtual void Awake()
     {
-        motor = (CharacterMotorPlayer1) GetComponent(typeof(CharacterMotorPlayer1));
+        motor = GetComponent<CharacterMotorPlayer1>();
     }
 
     public virtual void Update()

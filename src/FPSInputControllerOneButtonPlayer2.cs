@@ -18,7 +18,7 @@ public class FPSInputControllerOneButtonPlayer2 : MonoBehaviour
 
     public virtual void Awake()
     {
-        motor = (CharacterMotorPlayer2) GetComponent(typeof(CharacterMotorPlayer2));
+        motor = GetComponent<CharacterMotorPlayer2>();
     }
 
     public virtual void Update()

@@ -23,7 +23,7 @@ public class FPSWalker : MonoBehaviour
 	    // Applied every step, also when grounded, so the controller keeps pressing down and
 	    // registers CollidedBelow.
 	    moveDirection.y -= gravity * Time.deltaTime;
-	    CharacterController controller = GetComponent(typeof(CharacterController)) as CharacterController;
+	    CharacterController controller = GetComponent<CharacterController>();
 	    CollisionFlags flags = controller.Move(moveDirection * Time.deltaTime);
 	    // Used on the next step to decide whether input and jumping are allowed.
 	    grounded = ((flags & CollisionFlags.CollidedBelow) != 0);

@@ -21,9 +21,9 @@ public class HSController  : MonoBehaviour
     {
         string hash = Md5.Md5Sum((System.Convert.ToInt32(user_id) + System.Convert.ToInt32(score) + System.Convert.ToInt32(difficulty_id)) + secretKey);
 
-        object highscore_url  = addScoreUrl + "user_id=" + user_id + "&score=" + score + "&difficulty_id=" + difficulty_id + "&hash=" + hash;
-        fakeurl = (string) highscore_url;
-        WWW hs_post  = new WWW((string) highscore_url);
+        string highscore_url  = addScoreUrl + "user_id=" + user_id + "&score=" + score + "&difficulty_id=" + difficulty_id + "&hash=" + hash;
+        fakeurl = highscore_url;
+        WWW hs_post  = new WWW(highscore_url);
         yield return hs_post; // Wait until the download is done
         if (!string.IsNullOrEmpty(hs_post.error))
         {

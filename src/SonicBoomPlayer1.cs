@@ -23,7 +23,7 @@ public class SonicBoomPlayer1 : MonoBehaviour
         speed1 = boomSpeed;
         gold = 0;
         // If no active object is named nomecamera, Find returns null and this line throws.
-        glow = (GlowEffect) GameObject.Find(nomecamera).GetComponent(typeof(GlowEffect));
+        glow = GameObject.Find(nomecamera).GetComponent<GlowEffect>();
     }
 
     public virtual void Update()
