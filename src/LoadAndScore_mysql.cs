@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class LoadAndScore_mysql : MonoBehaviour
@@ -43,7 +41,7 @@ public class LoadAndScore_mysql : MonoBehaviour
 		{
 			Application.LoadLevel("LOADING");
 		}
-		if (giocatore.position.y < (float) altezzamorte || Death.dead)
+		if (giocatore.position.y < altezzamorte || Death.dead)
 		{
 			// Update keeps starting this coroutine on every frame while the player is below
 			// altezzamorte or dead. Only the first call does any work because of the livellofinito
@@ -59,30 +57,26 @@ public class LoadAndScore_mysql : MonoBehaviour
 		// screen. At 800 px wide the unit is 133, the row is 199.5 wide, and it starts at x = 400
 		// - 99 = 301.
 		int unit = Screen.width / 6;
-		float rightColumn = Screen.width - Screen.width / 2.5f;
-		float top = UnityBuiltins.parseFloat((int) Screen.height / 3);
-		float leftGap = Screen.width - rightColumn - unit;
-		float leftWidth = rightColumn - leftGap - GUI.skin.button.margin.top;
-		int panelHeight = UnityBuiltins.parseInt(((int) (UnityBuiltins.parseInt((int) Screen.height / 20) * 5))) + UnityBuiltins.parseInt(((int) (UnityBuiltins.parseInt((int) Screen.height / 80) * 4)));
+		float top = Screen.height / 3;
 		// These writes change the shared skin on every OnGUI call, so font sizes follow the
 		// current screen height. At 600 px high, style 19 is 30 tall with font size 20.
 		GUI.skin.customStyles[19].fixedHeight = Screen.height / 20;
-		GUI.skin.customStyles[19].fontSize = UnityBuiltins.parseInt((int) Screen.height / 30);
-		GUI.skin.customStyles[19].padding.top = UnityBuiltins.parseInt((int) Screen.height / 140);
-		GUI.skin.customStyles[8].fontSize = UnityBuiltins.parseInt((int) Screen.height / 30);
-		GUI.skin.customStyles[8].padding.top = UnityBuiltins.parseInt((int) Screen.height / 140);
-		GUI.skin.customStyles[25].fontSize = UnityBuiltins.parseInt((int) Screen.height / 50);
+		GUI.skin.customStyles[19].fontSize = Screen.height / 30;
+		GUI.skin.customStyles[19].padding.top = Screen.height / 140;
+		GUI.skin.customStyles[8].fontSize = Screen.height / 30;
+		GUI.skin.customStyles[8].padding.top = Screen.height / 140;
+		GUI.skin.customStyles[25].fontSize = Screen.height / 50;
 		// The panel appears only after finelivello has set livellofinito, and never in scene 8.
 		if (livellofinito == 1 && Application.loadedLevel != 8)
 		{
-			GUI.Button(new Rect(((float) UnityBuiltins.parseInt(((int) Screen.width / 2)) - (float) UnityBuiltins.parseInt(((int) (1.5f * (float) unit / 2f)))), top, 1.5f * (float) unit, UnityBuiltins.parseInt((int) Screen.height / 20)), RuntimeServices.op_Addition(Valori.velocita.ToString("0.0"), " m/s"), "newscore");
+			GUI.Button(new Rect(Screen.width / 2 - (int) (1.5f * unit / 2f), top, 1.5f * unit, Screen.height / 20), Valori.velocita.ToString("0.0") + " m/s", "newscore");
 			// Rows step down by h/20 + h/80 using integer division. At 600 px high, that is 30 + 7
 			// = 37 px per row.
-			GUI.Button(new Rect(((float) UnityBuiltins.parseInt(((int) Screen.width / 2)) - (float) UnityBuiltins.parseInt(((int) (1.5f * (float) unit / 2f)))), top + UnityBuiltins.parseInt((int) Screen.height / 20) + UnityBuiltins.parseInt((int) Screen.height / 80), 1.5f * (float) unit, UnityBuiltins.parseInt((int) Screen.height / 20)), RuntimeServices.op_Addition(Valori.distanza.ToString("0.0"), " m"), "newscore");
-			GUI.Button(new Rect(UnityBuiltins.parseInt(((int) Screen.width / 2)) - UnityBuiltins.parseInt(((int) (1.5f * (float) unit / 2f))), top + ((int) (2 * UnityBuiltins.parseInt((int) Screen.height / 20))) + ((int) (2 * UnityBuiltins.parseInt((int) Screen.height / 80))), 1.5f * (float) unit, (float) UnityBuiltins.parseInt((int) Screen.height / 20)), RuntimeServices.op_Addition(bonus.ToString("0"), " dots"), "newscore");
-			GUI.Button(new Rect(UnityBuiltins.parseInt(((int) Screen.width / 2)) - UnityBuiltins.parseInt(((int) (1.5f * (float) unit / 2f))), top + ((int) (3 * UnityBuiltins.parseInt((int) Screen.height / 20))) + ((int) (3 * UnityBuiltins.parseInt((int) Screen.height / 80))), 1.5f * (float) unit, (float) UnityBuiltins.parseInt((int) Screen.height / 20)), RuntimeServices.op_Addition(SonicBoom.gold.ToString(string.Empty), " gold"), "newscore");
-			GUI.Button(new Rect(UnityBuiltins.parseInt(((int) Screen.width / 2)) - UnityBuiltins.parseInt(((int) (1.5f * (float) unit / 2f))), top + ((int) (4 * UnityBuiltins.parseInt((int) Screen.height / 20))) + ((int) (4 * UnityBuiltins.parseInt((int) Screen.height / 80))), 1.5f * (float) unit, (float) UnityBuiltins.parseInt((int) Screen.height / 20)), RuntimeServices.op_Addition(punteggio.ToString(string.Empty), " pts"), "menutitle");
-			GUI.Button(new Rect(UnityBuiltins.parseInt(((int) Screen.width / 2)) - UnityBuiltins.parseInt(((int) (1.5f * (float) unit / 2f))), top + ((int) (5 * UnityBuiltins.parseInt((int) Screen.height / 20))) + ((int) (5 * UnityBuiltins.parseInt((int) Screen.height / 80))), 1.5f * (float) unit, (float) UnityBuiltins.parseInt((int) Screen.height / 20)), "Press R to retry", "button3");
+			GUI.Button(new Rect(Screen.width / 2 - (int) (1.5f * unit / 2f), top + Screen.height / 20 + Screen.height / 80, 1.5f * unit, Screen.height / 20), Valori.distanza.ToString("0.0") + " m", "newscore");
+			GUI.Button(new Rect(Screen.width / 2 - (int) (1.5f * unit / 2f), top + 2 * (Screen.height / 20) + 2 * (Screen.height / 80), 1.5f * unit, Screen.height / 20), bonus.ToString("0") + " dots", "newscore");
+			GUI.Button(new Rect(Screen.width / 2 - (int) (1.5f * unit / 2f), top + 3 * (Screen.height / 20) + 3 * (Screen.height / 80), 1.5f * unit, Screen.height / 20), SonicBoom.gold.ToString() + " gold", "newscore");
+			GUI.Button(new Rect(Screen.width / 2 - (int) (1.5f * unit / 2f), top + 4 * (Screen.height / 20) + 4 * (Screen.height / 80), 1.5f * unit, Screen.height / 20), punteggio.ToString() + " pts", "menutitle");
+			GUI.Button(new Rect(Screen.width / 2 - (int) (1.5f * unit / 2f), top + 5 * (Screen.height / 20) + 5 * (Screen.height / 80), 1.5f * unit, Screen.height / 20), "Press R to retry", "button3");
 		}
 	}
 
@@ -90,7 +84,7 @@ public class LoadAndScore_mysql : MonoBehaviour
 	{
 		if (livellofinito == 0)
 		{
-			bonus = (int) NewScore.bonusPoints;
+			bonus = NewScore.bonusPoints;
 			punteggio = Valori.punteggio;
 			// The flag is set before the yield below. Coroutines started during the 5-second wait
 			// therefore skip the whole body, so totals, stats and the fallen counter are recorded
@@ -98,9 +92,9 @@ public class LoadAndScore_mysql : MonoBehaviour
 			livellofinito = 1;
 			testovelocita.text = Valori.velocita.ToString("0.0");
 			testodistanza.text = Valori.distanza.ToString("0.0");
-			testobonus.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(bonus.ToString("0"), " = "), Valori.puntiBonus);
-			testogold.text = SonicBoom.gold.ToString(string.Empty);
-			testopunti.text = punteggio.ToString(string.Empty);
+			testobonus.text = bonus.ToString("0") + " = " + Valori.puntiBonus;
+			testogold.text = SonicBoom.gold.ToString();
+			testopunti.text = punteggio.ToString();
 			// PlayerPrefs.GetInt returns 0 for a missing key, so the first run starts each running
 			// total from zero.
 			PlayerPrefs.SetInt("totalDistance", PlayerPrefs.GetInt("totalDistance") + Valori.distanza);
@@ -136,7 +130,7 @@ public class LoadAndScore_mysql : MonoBehaviour
 			Application.ExternalCall("kongregate.stats.submit", new object[]
 			{
 				"Top Speed",
-				UnityBuiltins.parseInt(PlayerPrefs.GetFloat("topSpeed"))
+				(int) PlayerPrefs.GetFloat("topSpeed")
 			});
 			// The end time is captured just before PushSession so the session spans Start to the
 			// score screen, excluding the 5-second wait.
@@ -251,24 +245,24 @@ public class LoadAndScore_mysql : MonoBehaviour
 				// Best scores are stored under keys ending in -1, -2 or -3 for Lento, Forte and
 				// Furioso. Only a strictly higher score replaces one, so a tie keeps the old value
 				// and shows no "best!".
-				if (Application.loadedLevel == 1 && ((int) punteggio) > PlayerPrefs.GetInt("score1-1"))
+				if (Application.loadedLevel == 1 && punteggio > PlayerPrefs.GetInt("score1-1"))
 				{
-					PlayerPrefs.SetInt("score1-1", (int) punteggio);
+					PlayerPrefs.SetInt("score1-1", punteggio);
 					// This overwrites the plain score set earlier on testopunti, so the "best!"
 					// marker appears only when a record was actually written.
-					testopunti.text = RuntimeServices.op_Addition(punteggio.ToString(string.Empty), "\n best!");
+					testopunti.text = punteggio.ToString() + "\n best!";
 				}
-				if (Application.loadedLevel == 2 && ((int) punteggio) > PlayerPrefs.GetInt("score2-1"))
+				if (Application.loadedLevel == 2 && punteggio > PlayerPrefs.GetInt("score2-1"))
 				{
-					PlayerPrefs.SetInt("score2-1", (int) punteggio);
-					testopunti.text = RuntimeServices.op_Addition(punteggio.ToString(string.Empty), "\n best!");
+					PlayerPrefs.SetInt("score2-1", punteggio);
+					testopunti.text = punteggio.ToString() + "\n best!";
 				}
 				if (Application.loadedLevel == 3)
 				{
-					if (((int) punteggio) > PlayerPrefs.GetInt("score3-1"))
+					if (punteggio > PlayerPrefs.GetInt("score3-1"))
 					{
-						PlayerPrefs.SetInt("score3-1", (int) punteggio);
-						testopunti.text = RuntimeServices.op_Addition(punteggio.ToString(string.Empty), "\n best!");
+						PlayerPrefs.SetInt("score3-1", punteggio);
+						testopunti.text = punteggio.ToString() + "\n best!";
 					}
 					// Any skin other than "complex" is submitted to the Pure board, while isPure
 					// above is 1 only for the exact string "pure".
@@ -291,10 +285,10 @@ public class LoadAndScore_mysql : MonoBehaviour
 				}
 				if (Application.loadedLevel == 4)
 				{
-					if (((int) punteggio) > PlayerPrefs.GetInt("score4-1"))
+					if (punteggio > PlayerPrefs.GetInt("score4-1"))
 					{
-						PlayerPrefs.SetInt("score4-1", (int) punteggio);
-						testopunti.text = RuntimeServices.op_Addition(punteggio.ToString(string.Empty), "\n best!");
+						PlayerPrefs.SetInt("score4-1", punteggio);
+						testopunti.text = punteggio.ToString() + "\n best!";
 					}
 					if (PlayerPrefs.GetString("Skin") == "complex")
 					{
@@ -322,17 +316,17 @@ public class LoadAndScore_mysql : MonoBehaviour
 						"Endless - Adagio",
 						punteggio
 					});
-					if (((int) punteggio) > PlayerPrefs.GetInt("random-1"))
+					if (punteggio > PlayerPrefs.GetInt("random-1"))
 					{
-						PlayerPrefs.SetInt("random-1", (int) punteggio);
-						testopunti.text = RuntimeServices.op_Addition(punteggio.ToString(string.Empty), "\n best!");
+						PlayerPrefs.SetInt("random-1", punteggio);
+						testopunti.text = punteggio.ToString() + "\n best!";
 					}
 					// The thresholds are strict. A score of exactly 10000 does not set the
 					// completeRandom flag, and the Complete stat needs more than 20000.
-					if (((int) punteggio) > 10000)
+					if (punteggio > 10000)
 					{
 						PlayerPrefs.SetInt("completeRandom-1", 1);
-						if (((int) punteggio) > 20000)
+						if (punteggio > 20000)
 						{
 							Application.ExternalCall("kongregate.stats.submit", new object[]
 							{
@@ -342,30 +336,30 @@ public class LoadAndScore_mysql : MonoBehaviour
 						}
 					}
 				}
-				if (Application.loadedLevel == 6 && ((int) punteggio) > PlayerPrefs.GetInt("bonus-1"))
+				if (Application.loadedLevel == 6 && punteggio > PlayerPrefs.GetInt("bonus-1"))
 				{
-					PlayerPrefs.SetInt("bonus-1", (int) punteggio);
-					testopunti.text = RuntimeServices.op_Addition(punteggio.ToString(string.Empty), "\n best!");
+					PlayerPrefs.SetInt("bonus-1", punteggio);
+					testopunti.text = punteggio.ToString() + "\n best!";
 				}
 			}
 			if (PlayerPrefs.GetString("Difficulty") == "Forte")
 			{
-				if (Application.loadedLevel == 1 && ((int) punteggio) > PlayerPrefs.GetInt("score1-2"))
+				if (Application.loadedLevel == 1 && punteggio > PlayerPrefs.GetInt("score1-2"))
 				{
-					PlayerPrefs.SetInt("score1-2", (int) punteggio);
-					testopunti.text = RuntimeServices.op_Addition(punteggio.ToString(string.Empty), "\n best!");
+					PlayerPrefs.SetInt("score1-2", punteggio);
+					testopunti.text = punteggio.ToString() + "\n best!";
 				}
-				if (Application.loadedLevel == 2 && ((int) punteggio) > PlayerPrefs.GetInt("score2-2"))
+				if (Application.loadedLevel == 2 && punteggio > PlayerPrefs.GetInt("score2-2"))
 				{
-					PlayerPrefs.SetInt("score2-2", (int) punteggio);
-					testopunti.text = RuntimeServices.op_Addition(punteggio.ToString(string.Empty), "\n best!");
+					PlayerPrefs.SetInt("score2-2", punteggio);
+					testopunti.text = punteggio.ToString() + "\n best!";
 				}
 				if (Application.loadedLevel == 3)
 				{
-					if (((int) punteggio) > PlayerPrefs.GetInt("score3-2"))
+					if (punteggio > PlayerPrefs.GetInt("score3-2"))
 					{
-						PlayerPrefs.SetInt("score3-2", (int) punteggio);
-						testopunti.text = RuntimeServices.op_Addition(punteggio.ToString(string.Empty), "\n best!");
+						PlayerPrefs.SetInt("score3-2", punteggio);
+						testopunti.text = punteggio.ToString() + "\n best!";
 					}
 					if (PlayerPrefs.GetString("Skin") == "complex")
 					{
@@ -386,10 +380,10 @@ public class LoadAndScore_mysql : MonoBehaviour
 				}
 				if (Application.loadedLevel == 4)
 				{
-					if (((int) punteggio) > PlayerPrefs.GetInt("score4-2"))
+					if (punteggio > PlayerPrefs.GetInt("score4-2"))
 					{
-						PlayerPrefs.SetInt("score4-2", (int) punteggio);
-						testopunti.text = RuntimeServices.op_Addition(punteggio.ToString(string.Empty), "\n best!");
+						PlayerPrefs.SetInt("score4-2", punteggio);
+						testopunti.text = punteggio.ToString() + "\n best!";
 					}
 					if (PlayerPrefs.GetString("Skin") == "complex")
 					{
@@ -415,15 +409,15 @@ public class LoadAndScore_mysql : MonoBehaviour
 						"Endless - Energico",
 						punteggio
 					});
-					if (((int) punteggio) > PlayerPrefs.GetInt("random-2"))
+					if (punteggio > PlayerPrefs.GetInt("random-2"))
 					{
-						PlayerPrefs.SetInt("random-2", (int) punteggio);
-						testopunti.text = RuntimeServices.op_Addition(punteggio.ToString(string.Empty), "\n best!");
+						PlayerPrefs.SetInt("random-2", punteggio);
+						testopunti.text = punteggio.ToString() + "\n best!";
 					}
-					if (((int) punteggio) > 10000)
+					if (punteggio > 10000)
 					{
 						PlayerPrefs.SetInt("completeRandom-2", 1);
-						if (((int) punteggio) > 20000)
+						if (punteggio > 20000)
 						{
 							Application.ExternalCall("kongregate.stats.submit", new object[]
 							{
@@ -433,30 +427,30 @@ public class LoadAndScore_mysql : MonoBehaviour
 						}
 					}
 				}
-				if (Application.loadedLevel == 6 && ((int) punteggio) > PlayerPrefs.GetInt("bonus-2"))
+				if (Application.loadedLevel == 6 && punteggio > PlayerPrefs.GetInt("bonus-2"))
 				{
-					PlayerPrefs.SetInt("bonus-2", (int) punteggio);
-					testopunti.text = RuntimeServices.op_Addition(punteggio.ToString(string.Empty), "\n best!");
+					PlayerPrefs.SetInt("bonus-2", punteggio);
+					testopunti.text = punteggio.ToString() + "\n best!";
 				}
 			}
 			if (PlayerPrefs.GetString("Difficulty") == "Furioso")
 			{
-				if (Application.loadedLevel == 1 && ((int) punteggio) > PlayerPrefs.GetInt("score1-3"))
+				if (Application.loadedLevel == 1 && punteggio > PlayerPrefs.GetInt("score1-3"))
 				{
-					PlayerPrefs.SetInt("score1-3", (int) punteggio);
-					testopunti.text = RuntimeServices.op_Addition(punteggio.ToString(string.Empty), "\n best!");
+					PlayerPrefs.SetInt("score1-3", punteggio);
+					testopunti.text = punteggio.ToString() + "\n best!";
 				}
-				if (Application.loadedLevel == 2 && ((int) punteggio) > PlayerPrefs.GetInt("score2-3"))
+				if (Application.loadedLevel == 2 && punteggio > PlayerPrefs.GetInt("score2-3"))
 				{
-					PlayerPrefs.SetInt("score2-3", (int) punteggio);
-					testopunti.text = RuntimeServices.op_Addition(punteggio.ToString(string.Empty), "\n best!");
+					PlayerPrefs.SetInt("score2-3", punteggio);
+					testopunti.text = punteggio.ToString() + "\n best!";
 				}
 				if (Application.loadedLevel == 3)
 				{
-					if (((int) punteggio) > PlayerPrefs.GetInt("score3-3"))
+					if (punteggio > PlayerPrefs.GetInt("score3-3"))
 					{
-						PlayerPrefs.SetInt("score3-3", (int) punteggio);
-						testopunti.text = RuntimeServices.op_Addition(punteggio.ToString(string.Empty), "\n best!");
+						PlayerPrefs.SetInt("score3-3", punteggio);
+						testopunti.text = punteggio.ToString() + "\n best!";
 					}
 					if (PlayerPrefs.GetString("Skin") == "complex")
 					{
@@ -477,10 +471,10 @@ public class LoadAndScore_mysql : MonoBehaviour
 				}
 				if (Application.loadedLevel == 4)
 				{
-					if (((int) punteggio) > PlayerPrefs.GetInt("score4-3"))
+					if (punteggio > PlayerPrefs.GetInt("score4-3"))
 					{
-						PlayerPrefs.SetInt("score4-3", (int) punteggio);
-						testopunti.text = RuntimeServices.op_Addition(punteggio.ToString(string.Empty), "\n best!");
+						PlayerPrefs.SetInt("score4-3", punteggio);
+						testopunti.text = punteggio.ToString() + "\n best!";
 					}
 					if (PlayerPrefs.GetString("Skin") == "complex")
 					{
@@ -506,15 +500,15 @@ public class LoadAndScore_mysql : MonoBehaviour
 						"Endless - Furioso",
 						punteggio
 					});
-					if (((int) punteggio) > PlayerPrefs.GetInt("random-3"))
+					if (punteggio > PlayerPrefs.GetInt("random-3"))
 					{
-						PlayerPrefs.SetInt("random-3", (int) punteggio);
-						testopunti.text = RuntimeServices.op_Addition(punteggio.ToString(string.Empty), "\n best!");
+						PlayerPrefs.SetInt("random-3", punteggio);
+						testopunti.text = punteggio.ToString() + "\n best!";
 					}
-					if (((int) punteggio) > 10000)
+					if (punteggio > 10000)
 					{
 						PlayerPrefs.SetInt("completeRandom-3", 1);
-						if (((int) punteggio) > 20000)
+						if (punteggio > 20000)
 						{
 							Application.ExternalCall("kongregate.stats.submit", new object[]
 							{
@@ -524,16 +518,16 @@ public class LoadAndScore_mysql : MonoBehaviour
 						}
 					}
 				}
-				if (Application.loadedLevel == 6 && ((int) punteggio) > PlayerPrefs.GetInt("bonus-3"))
+				if (Application.loadedLevel == 6 && punteggio > PlayerPrefs.GetInt("bonus-3"))
 				{
-					PlayerPrefs.SetInt("bonus-3", (int) punteggio);
-					testopunti.text = RuntimeServices.op_Addition(punteggio.ToString(string.Empty), "\n best!");
+					PlayerPrefs.SetInt("bonus-3", punteggio);
+					testopunti.text = punteggio.ToString() + "\n best!";
 				}
 			}
 			testogold.renderer.material.color = colorgold;
 			testobonus.renderer.material.color = colorbonus;
 			// The score screen stays for 5 seconds before anything below runs.
-			yield return new WaitForSeconds((float) 5);
+			yield return new WaitForSeconds(5);
 			// Scene 8 never reloads or counts as fallen. The score panel in OnGUI is also hidden
 			// there, so this coroutine ends after the wait.
 			if (Application.loadedLevel != 8)
