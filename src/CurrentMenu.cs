@@ -6,10 +6,10 @@ using UnityEngine;
 [System.Serializable]
 public class CurrentMenu : MonoBehaviour
 {
-    public static int dt = 2;
+    public static int number = 2;
 
     public virtual void Awake()
     {
-        dt = 2;
+        number = 2;
     }
 }

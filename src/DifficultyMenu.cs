@@ -21,7 +21,7 @@ public class DifficultyMenu  : MonoBehaviour
 
     public virtual void FixedUpdate ()
     {
-        if (thismenu == CurrentMenu.dt)
+        if (thismenu == CurrentMenu.number)
         {
             if (Input.GetButton("Action"))
             {
@@ -37,7 +37,7 @@ public class DifficultyMenu  : MonoBehaviour
 
     public virtual void Update ()
     {
-        if (thismenu == CurrentMenu.dt)
+        if (thismenu == CurrentMenu.number)
         {
             StartCoroutine(switching());
 

@@ -5,7 +5,7 @@ using System.Collections;
 public class GUIscoreOnline  : MonoBehaviour
 {
     private string secretKey  = "YOUR_LOGIN_SECRET_KEY"; // Edit this value and make sure it's the same as the one stored on the server
-    private string loginIdUrl  = "get_sumero.php?";
+    private string getLeaderboardUrl  = "get_sumero.php?";
     public GUISkin mySkin;
     public GUIscript GUIscript;
     public string timename  = string.Empty;
@@ -29,7 +29,7 @@ public class GUIscoreOnline  : MonoBehaviour
     public virtual IEnumerator Get_Leaderboard ()
     {
         string hash = Md5.Md5Sum(login_script.user_id_volatile.ToString() + secretKey);
-        string my_url = PlayerPrefs.GetString("GlobalUrl") + loginIdUrl + "user_id=" + login_script.user_id_volatile.ToString() + "&difficulty=" + difficulty.ToString()[1] + "&level=" + level.ToString()[1] + "&find_me=" + find_me.ToString()[1] + "&timewindow=" + timewindow.ToString()[1] + "&page=" + (page * 10).ToString() + "&hash=" + hash;
+        string my_url = PlayerPrefs.GetString("GlobalUrl") + getLeaderboardUrl + "user_id=" + login_script.user_id_volatile.ToString() + "&difficulty=" + difficulty.ToString()[1] + "&level=" + level.ToString()[1] + "&find_me=" + find_me.ToString()[1] + "&timewindow=" + timewindow.ToString()[1] + "&page=" + (page * 10).ToString() + "&hash=" + hash;
         WWW hs_get  = new WWW(my_url);
         yield return hs_get;
         if (!string.IsNullOrEmpty(hs_get.error))

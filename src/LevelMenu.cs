@@ -21,7 +21,7 @@ public class LevelMenu  : MonoBehaviour
 
     public virtual void FixedUpdate ()
     {
-        if (thismenu == CurrentMenu.dt)
+        if (thismenu == CurrentMenu.number)
         {
             if (Input.GetButton("Action"))
             {
@@ -37,7 +37,7 @@ public class LevelMenu  : MonoBehaviour
 
     public virtual void Update ()
     {
-        if (thismenu == CurrentMenu.dt)
+        if (thismenu == CurrentMenu.number)
         {
             StartCoroutine(switching());
 
@@ -63,14 +63,14 @@ public class LevelMenu  : MonoBehaviour
         if (Input.GetButtonUp("Action") && CurrentSelection == 1)
         {
             SelectedLevel.Level = 1;
-            CurrentMenu.dt = 5;
+            CurrentMenu.number = 5;
             CurrentSelection = 0;
         }
 
         if (Input.GetButtonUp("Action") && CurrentSelection == 2)
         {
             SelectedLevel.Level = 2;
-            CurrentMenu.dt = 5;
+            CurrentMenu.number = 5;
             CurrentSelection = 0;
         }
 

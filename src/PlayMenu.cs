@@ -21,7 +21,7 @@ public class PlayMenu  : MonoBehaviour
 
     public virtual void FixedUpdate ()
     {
-        if (thismenu == CurrentMenu.dt)
+        if (thismenu == CurrentMenu.number)
         {
             if (Input.GetButton("Action"))
             {
@@ -37,7 +37,7 @@ public class PlayMenu  : MonoBehaviour
 
     public virtual void Update ()
     {
-        if (thismenu == CurrentMenu.dt)
+        if (thismenu == CurrentMenu.number)
         {
             StartCoroutine(switching());
 
@@ -62,13 +62,13 @@ public class PlayMenu  : MonoBehaviour
     {
         if (Input.GetButtonUp("Action") && CurrentSelection == 1)
         {
-            CurrentMenu.dt = 4;
+            CurrentMenu.number = 4;
             CurrentSelection = 0;
         }
 
         if (Input.GetButtonUp("Action") && CurrentSelection == 2)
         {
-            CurrentMenu.dt = 3;
+            CurrentMenu.number = 3;
             CurrentSelection = 0;
         }
 

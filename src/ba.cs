@@ -24,7 +24,7 @@ public class ba : MonoBehaviour {
 		
 		// Only the dates and device name are URL-escaped; the other values go in as their ToString
 		// text.
-		object NewUserPost = PlayerPrefs.GetString("GlobalUrl")+PushSessionUrl+"session_start_local="+WWW.EscapeURL(((IFormattable)session_start_local).ToString("yyyy/MM/dd HH:mm:ss", null))+"&GraphicDeviceName="+WWW.EscapeURL((string)GraphicDeviceName)+"&GraphicShadersLevel="+GraphicShadersLevel+"&isHighQuality="+isHighQuality+"&isPure="+isPure+"&user_id="+user_id+"&control_id="+control_id+"&level_id="+level_id+"&difficulty_id="+difficulty_id+"&isHandsOn="+isHandsOn+"&isLevelComplete="+isLevelComplete+"&score="+score+"&max_speed="+max_speed+"&run_distance="+run_distance+"&gold="+gold+"&dots="+dots+"&session_end_local="+WWW.EscapeURL(((IFormattable)session_end_local).ToString("yyyy/MM/dd HH:mm:ss", null))+"&hash="+hash;
-		new WWW((string)NewUserPost);
+		string my_url = PlayerPrefs.GetString("GlobalUrl")+PushSessionUrl+"session_start_local="+WWW.EscapeURL(((IFormattable)session_start_local).ToString("yyyy/MM/dd HH:mm:ss", null))+"&GraphicDeviceName="+WWW.EscapeURL((string)GraphicDeviceName)+"&GraphicShadersLevel="+GraphicShadersLevel+"&isHighQuality="+isHighQuality+"&isPure="+isPure+"&user_id="+user_id+"&control_id="+control_id+"&level_id="+level_id+"&difficulty_id="+difficulty_id+"&isHandsOn="+isHandsOn+"&isLevelComplete="+isLevelComplete+"&score="+score+"&max_speed="+max_speed+"&run_distance="+run_distance+"&gold="+gold+"&dots="+dots+"&session_end_local="+WWW.EscapeURL(((IFormattable)session_end_local).ToString("yyyy/MM/dd HH:mm:ss", null))+"&hash="+hash;
+		new WWW(my_url);
 	}
 }

@@ -16,9 +16,9 @@ public class MenuTests
         Engine.Run(2);
         Input.SetButton("Action", false);
         Engine.Step();
-        Assert.Equal(4, CurrentMenu.dt);
+        Assert.Equal(4, CurrentMenu.number);
         Game.Hold("Action", 1.5f);
-        Assert.Equal(5, CurrentMenu.dt);
+        Assert.Equal(5, CurrentMenu.number);
         Assert.Equal(2, SelectedLevel.Level);
         Game.Hold("Action", 2.5f);
         Assert.Equal(2, Application.loadedLevel);
