@@ -11,11 +11,6 @@ public class FPSInputControllerOneButtonPlayer1 : MonoBehaviour
         player1 = true;
     }
 
-    static FPSInputControllerOneButtonPlayer1()
-    {
-        Salto = false;
-    }
-
     public virtual void Awake()
     {
         motor = GetComponent<CharacterMotorPlayer1>();

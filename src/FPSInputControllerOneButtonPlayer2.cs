@@ -11,11 +11,6 @@ public class FPSInputControllerOneButtonPlayer2 : MonoBehaviour
         player1 = true;
     }
 
-    static FPSInputControllerOneButtonPlayer2()
-    {
-        Salto = false;
-    }
-
     public virtual void Awake()
     {
         motor = GetComponent<CharacterMotorPlayer2>();

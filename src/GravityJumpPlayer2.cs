@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class GravityJumpPlayer2 : MonoBehaviour
 {
-    public GravityJumpPlayer2()
-    {
-    }
-
     /// <summary>
     /// Sets the shared static gravity1 to 150, or to 30000 while airborne with the button held
     /// (Normal) or released (Atomic). The trail emits only in that case.

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class NewConPlayer1 : MonoBehaviour
 {
-    public NewConPlayer1()
-    {
-    }
-
     public virtual void Update()
     {
         // While Restart, Pause, Exit or Mute is held, no flag is updated, so last frame's values

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class NewConPlayer2 : MonoBehaviour
 {
-    public NewConPlayer2()
-    {
-    }
-
     public virtual void Update()
     {
         // While Restart, Pause, Exit or Mute is held, no flag is updated, so last frame's values

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class SaltoOKPlayer1 : MonoBehaviour
 {
-    public SaltoOKPlayer1()
-    {
-    }
-
     /// <summary>
     /// The jump sound fires on the release frame in Normal and on the press frame in Atomic, and
     /// only while grounded.

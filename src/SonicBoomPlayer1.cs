@@ -13,11 +13,6 @@ public class SonicBoomPlayer1 : MonoBehaviour
         nomecamera = "CAMERACOLORI";
     }
 
-    static SonicBoomPlayer1()
-    {
-        speed1 = 0;
-    }
-
     public virtual void Start()
     {
         speed1 = boomSpeed;

@@ -13,11 +13,6 @@ public class SonicBoomPlayer2 : MonoBehaviour
         nomecamera = "CAMERACOLORI";
     }
 
-    static SonicBoomPlayer2()
-    {
-        speed1 = 0;
-    }
-
     public virtual void Start()
     {
         speed1 = boomSpeed;
