@@ -34,13 +34,13 @@ public class LoadAndScore_mysql : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// The run ends when Death.dead is true as well as on a fall below altezzamorte.
 		// Restart is ignored while paused. Otherwise it reloads LOADING at any time, including
 		// during the score wait.
 		if (Input.GetButton("Restart") && !PauseTime.paused)
 		{
 			Application.LoadLevel("LOADING");
 		}
+		// The run ends when Death.dead is true as well as on a fall below altezzamorte.
 		if (giocatore.position.y < altezzamorte || Death.dead)
 		{
 			// Update keeps starting this coroutine on every frame while the player is below
